@@ -1,6 +1,6 @@
 // Stand-in for Add-in Express (namespace AddinExpress.MSO), which no package registry serves: the add-in
 // module, its registration with Outlook, the ribbon controls and the Outlook events that DontDelayIt uses,
-// with only the members that the add-in call.
+// with only the members that the add-in and the stand-in Outlook (stubs/Outlook) call.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -44,6 +44,23 @@ namespace AddinExpress.MSO {
 
         // Removes what the add-in put into the host's own menus; ribbons are built anew at each start.
         public virtual void UninstallControls() {
+        }
+
+        // The host connects the module when it loads it (IDTExtensibility2.OnConnection).
+        public void OnConnection(object application) {
+            this.HostApplication = application;
+            CurrentInstance = this;
+        }
+
+        // Office's callback for a click on a ribbon control.
+        public void OnAction(IRibbonControl control) {
+            foreach (IComponent component in this.GetContainer().Components) {
+                ADXRibbonControl c = component as ADXRibbonControl;
+                if (c != null && c.Id == control.Id) {
+                    c.Click(control);
+                    return;
+                }
+            }
         }
 
         public static void ADXRegister(Type t) {
@@ -91,6 +108,13 @@ namespace AddinExpress.MSO {
         public bool Visible { get; set; } = true;
 
         public event ADXRibbonOnAction_EventHandler OnClick;
+
+        internal void Click(IRibbonControl control) {
+            this.Pressed = !this.Pressed;
+            if (this.OnClick != null) {
+                this.OnClick(this, control, this.Pressed);
+            }
+        }
     }
 
     public class ADXRibbonTab : ADXRibbonControl {
@@ -144,7 +168,7 @@ namespace AddinExpress.MSO {
         }
     }
 
-    // Outlook's application events.
+    // Outlook's application events, raised by the host.
     public class ADXOutlookAppEvents : Component {
         public ADXOutlookAppEvents(IContainer container) {
             container.Add(this);
@@ -155,5 +179,23 @@ namespace AddinExpress.MSO {
         public event ADXOlExplorer_EventHandler ExplorerActivate;
 
         public event ADXOlExplorerInlineResponse_EventHandler ExplorerInlineResponse;
+
+        public void OnInspectorActivate(object inspector, string folderName) {
+            if (this.InspectorActivate != null) {
+                this.InspectorActivate(this, inspector, folderName);
+            }
+        }
+
+        public void OnExplorerActivate(object explorer) {
+            if (this.ExplorerActivate != null) {
+                this.ExplorerActivate(this, explorer);
+            }
+        }
+
+        public void OnExplorerInlineResponse(object itemObject) {
+            if (this.ExplorerInlineResponse != null) {
+                this.ExplorerInlineResponse(this, itemObject);
+            }
+        }
     }
 }
