@@ -66,17 +66,17 @@ namespace DontDelayIt {
         #endregion
 
         private void AdxOutlookAppEvents1_InspectorActivate(object sender, object inspector, string folderName) {
-            outlook._Inspector oEI = (outlook.Inspector)inspector;
+            outlook._Inspector oInspector = (outlook.Inspector)inspector;
             object objItem = null;
             try {
-                objItem = ((outlook._Inspector)oEI).CurrentItem;
+                objItem = ((outlook._Inspector)oInspector).CurrentItem;
             } catch {
             }
             if (objItem != null) {
                 if (objItem is outlook._MailItem) {
                     outlook._MailItem oMI = null;
                     try {
-                        oMI = ((outlook._Inspector)oEI).CurrentItem as outlook._MailItem;
+                        oMI = ((outlook._Inspector)oInspector).CurrentItem as outlook._MailItem;
                     } catch {
                     }
                     if (oMI != null) {
@@ -90,10 +90,10 @@ namespace DontDelayIt {
 
 
         private void AdxOutlookAppEvents1_ExplorerActivate(object sender, object explorer) {
-            outlook._Explorer oS = (outlook.Explorer)explorer;
+            outlook._Explorer oExplorer = (outlook.Explorer)explorer;
             object objInlineResponse = null;
             try {
-                objInlineResponse = ((outlook._Explorer)oS).ActiveInlineResponse;
+                objInlineResponse = ((outlook._Explorer)oExplorer).ActiveInlineResponse;
             } catch {
             }
             if (objInlineResponse != null) {
@@ -175,13 +175,13 @@ namespace DontDelayIt {
                     b.SuperTip = SuperTipNotDelayed;
                     b.Caption = CaptionNotDelayed;
 
-                    string Sj = oMI.Subject;
-                    if (string.IsNullOrEmpty(Sj)) {
-                        Sj = "[DontDelayIt DEMO]";
-                    } else if (!Sj.Contains("[DontDelayIt DEMO]")) {
-                        Sj = "[DontDelayIt DEMO] " + Sj.Trim();
+                    string subject = oMI.Subject;
+                    if (string.IsNullOrEmpty(subject)) {
+                        subject = "[DontDelayIt DEMO]";
+                    } else if (!subject.Contains("[DontDelayIt DEMO]")) {
+                        subject = "[DontDelayIt DEMO] " + subject.Trim();
                     }
-                    oMI.Subject = Sj;
+                    oMI.Subject = subject;
                 } else {
                     //in lower case? may an alien client
                     if (categories.Contains("dontdelayit,")) {
@@ -202,11 +202,11 @@ namespace DontDelayIt {
 
         private void AdxRibbonCheckBox_OnClick(object sender, IRibbonControl control, bool pressed) {
             object outlookCxt = control.Context;
-            outlook.Explorer oEar = outlookCxt as outlook.Explorer;
-            if (oEar != null) {
+            outlook.Explorer oExplorer = outlookCxt as outlook.Explorer;
+            if (oExplorer != null) {
                 object objInlineResponse = null;
                 try {
-                    objInlineResponse = ((outlook._Explorer)oEar).ActiveInlineResponse;
+                    objInlineResponse = ((outlook._Explorer)oExplorer).ActiveInlineResponse;
                 } catch {
                 }
                 if (objInlineResponse != null) {
@@ -225,8 +225,8 @@ namespace DontDelayIt {
                     Marshal.ReleaseComObject(objInlineResponse);
                 }
             } else if (outlookCxt is outlook.Inspector) {
-                outlook.Inspector oIar = outlookCxt as outlook.Inspector;
-                object objItem = ((outlook._Inspector)oIar).CurrentItem;
+                outlook.Inspector oInspector = outlookCxt as outlook.Inspector;
+                object objItem = ((outlook._Inspector)oInspector).CurrentItem;
                 if (objItem is outlook.MailItem) {
                     outlook.MailItem oMI = objItem as outlook.MailItem;
                     if (sender is ADXRibbonCheckBox)
