@@ -69,14 +69,14 @@ namespace DontDelayIt {
             outlook._Inspector oInspector = (outlook.Inspector)inspector;
             object objItem = null;
             try {
-                objItem = ((outlook._Inspector)oInspector).CurrentItem;
+                objItem = oInspector.CurrentItem;
             } catch {
             }
             if (objItem != null) {
                 if (objItem is outlook._MailItem) {
                     outlook._MailItem oMI = null;
                     try {
-                        oMI = ((outlook._Inspector)oInspector).CurrentItem as outlook._MailItem;
+                        oMI = oInspector.CurrentItem as outlook._MailItem;
                     } catch {
                     }
                     if (oMI != null) {
@@ -93,7 +93,7 @@ namespace DontDelayIt {
             outlook._Explorer oExplorer = (outlook.Explorer)explorer;
             object objInlineResponse = null;
             try {
-                objInlineResponse = ((outlook._Explorer)oExplorer).ActiveInlineResponse;
+                objInlineResponse = oExplorer.ActiveInlineResponse;
             } catch {
             }
             if (objInlineResponse != null) {
@@ -111,15 +111,10 @@ namespace DontDelayIt {
         }
 
         private void AdxOutlookAppEvents1_ExplorerInlineResponse(object sender, object itemObject) {
-            object objItem = null;
-            try {
-                objItem = itemObject;
-            } catch {
-            }
-            if (objItem != null) {
+            if (itemObject != null) {
                 outlook._MailItem oMI = null;
                 try {
-                    oMI = objItem as outlook.MailItem;
+                    oMI = itemObject as outlook.MailItem;
                 } catch {
                 }
                 if (oMI != null) {
@@ -206,7 +201,7 @@ namespace DontDelayIt {
             if (oExplorer != null) {
                 object objInlineResponse = null;
                 try {
-                    objInlineResponse = ((outlook._Explorer)oExplorer).ActiveInlineResponse;
+                    objInlineResponse = oExplorer.ActiveInlineResponse;
                 } catch {
                 }
                 if (objInlineResponse != null) {
@@ -226,7 +221,7 @@ namespace DontDelayIt {
                 }
             } else if (outlookCxt is outlook.Inspector) {
                 outlook.Inspector oInspector = outlookCxt as outlook.Inspector;
-                object objItem = ((outlook._Inspector)oInspector).CurrentItem;
+                object objItem = oInspector.CurrentItem;
                 if (objItem is outlook.MailItem) {
                     outlook.MailItem oMI = objItem as outlook.MailItem;
                     if (sender is ADXRibbonCheckBox)
