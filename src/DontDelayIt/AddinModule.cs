@@ -52,7 +52,7 @@ namespace DontDelayIt {
         }
         #endregion
 
-        public static AddinModule CurrentInstance {
+        public static new AddinModule CurrentInstance {
             get {
                 return AddinExpress.MSO.ADXAddinModule.CurrentInstance as AddinModule;
             }
